@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using Lending1;
 
 namespace Loan
 {

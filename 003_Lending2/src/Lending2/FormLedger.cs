@@ -108,17 +108,17 @@ namespace Lending2
                     grdLedger[0, irow].Value = "SC / Interest";
                     grdLedger[1, irow].Value = Convert.ToDateTime(tblData.Rows[i][0]).ToShortDateString();
                     grdLedger[2, irow].Value = tblPayment.Rows[0][0]?.ToString() + ", " + tblPayment.Rows[0][1]?.ToString();
-                    // Columns 9, 8 and 7 go in as iid, pid and totalDue, each rounded to a whole
-                    // number by Convert.ToInt32. For example, totalDue 5000 with
-                    // loan.ComputeBalance returning 1200 shows 3,800.
-                    otherTrans = this.ComputeBalance(Convert.ToInt32((tblData.Rows[i][9])), Convert.ToInt32(tblData.Rows[i][8]), Convert.ToInt32(tblData.Rows[i][7]));
+                    // Columns 9, 8 and 7 go in as iid, pid and totalDue; totalDue keeps its cents.
+                    // For example, totalDue 5000.50 with loan.ComputeBalance returning 1200 shows
+                    // 3,800.50.
+                    otherTrans = this.ComputeBalance(Convert.ToInt32((tblData.Rows[i][9])), Convert.ToInt32(tblData.Rows[i][8]), Convert.ToDouble(tblData.Rows[i][7]));
                     grdLedger[3, irow].Value = u.Comma(System.Convert.ToString(this.loan.GetScInterest(Convert.ToInt32(tblData.Rows[i][9]))));
                     grdLedger[4, irow].Value = u.Comma(otherTrans);
 
                 }
                 else
                 {
-                    otherTrans = this.ComputeBalance(Convert.ToInt32((tblData.Rows[i][9])), Convert.ToInt32(tblData.Rows[i][8]), Convert.ToInt32(tblData.Rows[i][7]));
+                    otherTrans = this.ComputeBalance(Convert.ToInt32((tblData.Rows[i][9])), Convert.ToInt32(tblData.Rows[i][8]), Convert.ToDouble(tblData.Rows[i][7]));
                     grdLedger[4, irow].Value = u.Comma(otherTrans);
                 }
 
