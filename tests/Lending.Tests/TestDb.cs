@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -75,6 +76,41 @@ namespace Lending.Tests
         public static T OpenForm<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().Last();
+        }
+
+        private static readonly List<Timer> timers = new List<Timer>();
+        private static readonly List<Exception> errors = new List<Exception>();
+
+        /// <summary>
+        /// Arms a timer that answers the newest modal dialog of type T that the following Click opens:
+        /// it runs answer on it, then closes it if the answer left it open.
+        /// </summary>
+        public static void Answer<T>(Action<T> answer) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible);
+                if (f == null) return;
+                timer.Stop();
+                try { answer(f); } catch (Exception ex) { errors.Add(ex); }
+                if (f.Visible) f.Close();
+            };
+            timers.Add(timer);
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Clicks the named button; the dialogs it opens are answered by the armed timers.
+        /// </summary>
+        public static void Click(Control parent, string name)
+        {
+            Find<Button>(parent, name).PerformClick();
+            timers.ForEach(t => t.Dispose());
+            timers.Clear();
+            Exception[] e = errors.ToArray();
+            errors.Clear();
+            if (e.Length > 0) throw new AggregateException(e);
         }
     }
 }

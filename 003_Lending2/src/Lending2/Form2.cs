@@ -9,7 +9,7 @@ namespace Lending2
 {
     /// <summary>
     /// Start window. Opens lending.db beside the program and offers the general ledger for a date
-    /// range.
+    /// range and the customer screen.
     /// </summary>
     public class Form2 : Form
     {
@@ -19,6 +19,7 @@ namespace Lending2
         private DateTimePicker dtpFrom;
         private DateTimePicker dtpTo;
         private Button btnLedger;
+        private Button btnCustomer;
         private IContainer components = null;
 
         public Form2() : this(OpenDatabase(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lending.db")))
@@ -52,6 +53,11 @@ namespace Lending2
             f.Show();
         }
 
+        private void btnCustomer_Click(object sender, EventArgs e)
+        {
+            new ui.FormCustomer(ds).Show();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -68,6 +74,7 @@ namespace Lending2
             this.dtpFrom = new DateTimePicker();
             this.dtpTo = new DateTimePicker();
             this.btnLedger = new Button();
+            this.btnCustomer = new Button();
             this.SuspendLayout();
             // 
             // label1
@@ -118,12 +125,25 @@ namespace Lending2
             this.btnLedger.UseVisualStyleBackColor = false;
             this.btnLedger.Click += new EventHandler(this.btnLedger_Click);
             // 
+            // btnCustomer
+            // 
+            this.btnCustomer.BackColor = Color.SteelBlue;
+            this.btnCustomer.ForeColor = Color.White;
+            this.btnCustomer.Location = new Point(70, 120);
+            this.btnCustomer.Name = "btnCustomer";
+            this.btnCustomer.Size = new Size(160, 26);
+            this.btnCustomer.TabIndex = 5;
+            this.btnCustomer.Text = "Customer";
+            this.btnCustomer.UseVisualStyleBackColor = false;
+            this.btnCustomer.Click += new EventHandler(this.btnCustomer_Click);
+            // 
             // Form2
             // 
             this.AutoScaleDimensions = new SizeF(8F, 14F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
-            this.ClientSize = new Size(260, 130);
+            this.ClientSize = new Size(260, 162);
+            this.Controls.Add(this.btnCustomer);
             this.Controls.Add(this.btnLedger);
             this.Controls.Add(this.dtpTo);
             this.Controls.Add(this.label2);

@@ -6,8 +6,9 @@ namespace Lending2
 {
     /// <summary>
     /// Paginates a PrintDocument over a DataTable. The length of the data array selects the layout:
-    /// 12 gives the payment statement, 3 the employee listing and 4 the transaction listing. The
-    /// landscape flag overrides all of these with the nine-column report.
+    /// 12 gives the payment statement, 3 the employee listing, 4 the transaction listing and 18
+    /// the loan ticket, one portrait page. The landscape flag overrides all of these with the
+    /// nine-column report.
     /// </summary>
     public class PrintDocument1
     {
@@ -108,6 +109,12 @@ namespace Lending2
                     case 4:
                         {
                             Draw3(e.Graphics);
+                            break;
+                        }
+
+                    case 18:
+                        {
+                            Draw5(e.Graphics);
                             break;
                         }
                 }
@@ -231,6 +238,50 @@ namespace Lending2
                 g.DrawString("Total Payment: " + u.Comma(amountPaid), new Font("Tahoma", 10), bb, r2[6], sf);
             }
 
+            g.DrawString("Printed On: " + DateTime.Now.ToString(), new Font("Verdana", 8), Brushes.LightGray, 20, 1040f);
+            var r999 = new Rectangle(240, 1040, 370, 20);
+            sf.Alignment = StringAlignment.Center;
+            g.DrawString("Page " + Convert.ToString(pgNum - 1) + " of " + Convert.ToString(pgCount), new Font("Verdana", 8), Brushes.Blue, r999, sf);
+        }
+
+        /// <summary>
+        /// Draws the loan ticket from the slots FormCustomer.PrintData fills: data[0] and data[1]
+        /// the company, data[2] the ticket number, data[3] the loan date, data[4] to data[12] the
+        /// loan, data[13] to data[15] the customer's name and address lines, data[16] the item id
+        /// and data[17] the preparer. The table is not read.
+        /// </summary>
+        private void Draw5(Graphics g)
+        {
+            Brush bb = Brushes.Black;
+            var sf = new StringFormat();
+            var f = new Font("Tahoma", 10);
+            var p = new Pen(Brushes.LightGray);
+            sf.Alignment = StringAlignment.Center;
+            g.DrawString(data[0], new Font("Tahoma", 14, FontStyle.Bold), bb, new Rectangle(5, 35, 840, 27), sf);
+            g.DrawString(data[1], new Font("Tahoma", 11, FontStyle.Italic), bb, new Rectangle(5, 62, 840, 20), sf);
+            sf.Alignment = StringAlignment.Near;
+            g.DrawString("Ticket Number: " + data[2], f, bb, new Rectangle(70, 108, 405, 20), sf);
+            g.DrawString("Loan Date: " + data[3], f, bb, new Rectangle(475, 108, 300, 20), sf);
+            string[] labels = { "Collateral", "Loan", "Service Charge", "Rate", "Interest", "Period (days)", "Total Due", "Due Date", "Description" };
+            int y = 140;
+            for (int k = 0; k < labels.Length; k++)
+            {
+                var r1 = new Rectangle(70, y, 200, 20);
+                var r2 = new Rectangle(270, y, 505, 20);
+                g.FillRectangle(Brushes.LightSkyBlue, r1);
+                g.DrawRectangle(p, r1);
+                g.DrawString(labels[k], f, bb, r1, sf);
+                g.DrawRectangle(p, r2);
+                g.DrawString(data[k + 4], f, bb, r2, sf);
+                y += 20;
+            }
+
+            y += 20;
+            g.DrawString("Customer: " + data[13], f, bb, new Rectangle(70, y, 705, 20), sf);
+            g.DrawString(data[14], f, bb, new Rectangle(70, y + 20, 705, 20), sf);
+            g.DrawString(data[15], f, bb, new Rectangle(70, y + 40, 705, 20), sf);
+            g.DrawString("Item Id: " + data[16], f, bb, new Rectangle(70, y + 80, 405, 20), sf);
+            g.DrawString(data[17], f, bb, new Rectangle(475, y + 80, 300, 20), sf);
             g.DrawString("Printed On: " + DateTime.Now.ToString(), new Font("Verdana", 8), Brushes.LightGray, 20, 1040f);
             var r999 = new Rectangle(240, 1040, 370, 20);
             sf.Alignment = StringAlignment.Center;

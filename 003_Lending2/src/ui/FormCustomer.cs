@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Loan;
+using Lending1;
 
 namespace ui
 {
@@ -16,6 +16,8 @@ namespace ui
         private Utility u = new Utility();
         internal int uid = 0;
         Button btnCustomer;
+        Button btnCustomerNew;
+        Button btnEdit;
         int custId = 0; 
         Label lblCustomer;
         Panel pnlCustomer;
@@ -341,9 +343,9 @@ namespace ui
             if (grdTransaction.RowCount == 0) return;
             if (Convert.ToString(grdTransaction[6, grdTransaction.CurrentRow.Index].Value) == "Pending") return;
             
-            PrintDocument pObj = new PrintDocument();
+            Lending2.PrintDocument1 pObj = new Lending2.PrintDocument1();
             string[] pdata = PrintData( );
-            FormPrintPage f = new FormPrintPage(pObj.PrntData(pdata));
+            FormPrintPage f = new FormPrintPage(pObj.PrntData(pdata, new DataTable(), false));
             f.ShowDialog();
         }
 
@@ -391,7 +393,7 @@ namespace ui
             pdata[14] = Convert.ToString(t.Rows[0][5]);
             pdata[15] = Convert.ToString(t.Rows[0][6]);
             pdata[16] = s;
-            Loan.Loan ln = new Loan.Loan(datasource);
+            Lending1.Loan ln = new Lending1.Loan(datasource);
             pdata[17] = "Prepared By: " + ln.PreparedBy(LoanId);ln = null;
             return pdata;
         }
@@ -499,6 +501,8 @@ namespace ui
             DataGridViewCellStyle column7Style = new DataGridViewCellStyle();
             DataGridViewCellStyle column3Style = new DataGridViewCellStyle();
             btnCustomer = new Button();
+            btnCustomerNew = new Button();
+            btnEdit = new Button();
             lblCustomer = new Label();
             pnlCustomer = new Panel();
             btnCheckOut = new Button();
@@ -543,6 +547,30 @@ namespace ui
             btnCustomer.Text = "Customer";
             btnCustomer.UseVisualStyleBackColor = false;
             btnCustomer.Click += new EventHandler(btnCustomer_Click);
+            // btnCustomerNew
+            btnCustomerNew.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btnCustomerNew.BackColor = Color.SteelBlue;
+            btnCustomerNew.Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            btnCustomerNew.ForeColor = Color.White;
+            btnCustomerNew.Location = new Point(646, 514);
+            btnCustomerNew.Name = "btnCustomerNew";
+            btnCustomerNew.Size = new Size(82, 26);
+            btnCustomerNew.TabIndex = 1;
+            btnCustomerNew.Text = "New";
+            btnCustomerNew.UseVisualStyleBackColor = false;
+            btnCustomerNew.Click += new EventHandler(btnCustomerNew_Click);
+            // btnEdit
+            btnEdit.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btnEdit.BackColor = Color.SteelBlue;
+            btnEdit.Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            btnEdit.ForeColor = Color.White;
+            btnEdit.Location = new Point(646, 546);
+            btnEdit.Name = "btnEdit";
+            btnEdit.Size = new Size(82, 26);
+            btnEdit.TabIndex = 2;
+            btnEdit.Text = "Edit";
+            btnEdit.UseVisualStyleBackColor = false;
+            btnEdit.Click += new EventHandler(btnEdit_Click);
             // lblCustomer
             lblCustomer.AutoSize = true;
             lblCustomer.Font = new Font("Tahoma", 11.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
@@ -566,6 +594,8 @@ namespace ui
             pnlCustomer.Controls.Add(btnNewLoan);
             pnlCustomer.Controls.Add(btnDetails);
             pnlCustomer.Controls.Add(btnCustomer);
+            pnlCustomer.Controls.Add(btnCustomerNew);
+            pnlCustomer.Controls.Add(btnEdit);
             pnlCustomer.Controls.Add(grdTransaction);
             pnlCustomer.Controls.Add(dtpDate);
             pnlCustomer.Font = new Font("Verdana", 11.25F, FontStyle.Regular, GraphicsUnit.Point, 0);

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Loan;
+using Lending1;
 
 namespace ui
 {

@@ -33,18 +33,18 @@ namespace ui {
         private GroupBox groupBox10;
         private Button btnPrint; 
         private System.ComponentModel.IContainer components = null;
-        private Loan.Utility u;
+        private Lending1.Utility u;
         internal int itemId;
         internal bool isSell;
         private DataGridViewTextBoxColumn Column8;
         private DataGridViewTextBoxColumn Column1;
-        private Loan.Datasource1 datasource;
-        private Loan.Item item;
+        private Lending1.Datasource1 datasource;
+        private Lending1.Item item;
 
-        public FormItemDetails(Loan.Datasource1 d) {
+        public FormItemDetails(Lending1.Datasource1 d) {
             this.InitializeComponent();
             this.datasource = d;
-            this.u = new Loan.Utility();
+            this.u = new Lending1.Utility();
         }
 
         protected override void Dispose(bool disposing)
@@ -57,7 +57,7 @@ namespace ui {
         }
 
         private void FormTrxDetails_Load(object sender, EventArgs e) {
-            this.item = new Loan.Item(this.datasource);
+            this.item = new Lending1.Item(this.datasource);
             DataTable table = this.item.ReadItemDetails(this.itemId);
             // When no item row is found, every box keeps its "0.00" designer text and the payment
             // grid stays empty.
