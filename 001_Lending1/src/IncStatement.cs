@@ -64,7 +64,7 @@ namespace Lending1
 			return datasource.GetData(sql);
 		}
 
-		// filter expenses by dates
+		// filter expenses by dates: from up to, not including, the day after until
 		public double ExpensesByItem(int iid, DateTime from, DateTime until)
 		{
 			sql = "SELECT trxAmount, trxDate FROM Expenses WHERE expenseItemId=" + iid.ToString() + ";";
@@ -73,7 +73,7 @@ namespace Lending1
 			int rows = t.Rows.Count;
 			for (int i = 0; i < rows; i++)
 			{
-				if ((Convert.ToDateTime(t.Rows[i][1]).CompareTo(from) <= 0) | (Convert.ToDateTime(t.Rows[i][1]).CompareTo(until.AddDays(1)) > 0))
+				if ((Convert.ToDateTime(t.Rows[i][1]).CompareTo(from) < 0) | (Convert.ToDateTime(t.Rows[i][1]).CompareTo(until.AddDays(1)) >= 0))
 				{
 					t.Rows[i].Delete();
 					i--;

@@ -101,17 +101,17 @@ namespace Lending1
             }
 
             // When the length is a multiple of three, the last insert lands at position 0. For
-            // example, "123456" becomes ", 123, 456", so the leading comma is removed here.
+            // example, "123456" becomes ", 123, 456", so the leading ", " is removed here.
             if (sNo[0][0] == ',')
             {
-                sNo[0] = sNo[0].Remove(0, 1);
+                sNo[0] = sNo[0].Remove(0, 2);
             }
 
             if (sNo[0].Length > 1)
             {
                 // With a minus sign, a separator can follow it directly, as in "-, 123, 456", so
-                // that comma is removed here.
-                if (sNo[0][0] == '-' & sNo[0][1] == ',') sNo[0] = sNo[0].Remove(1, 1);
+                // that ", " is removed here.
+                if (sNo[0][0] == '-' & sNo[0][1] == ',') sNo[0] = sNo[0].Remove(1, 2);
             }
 
             return sNo[0] + "." + sNo[1];
