@@ -68,8 +68,13 @@ namespace Lending1
 				AddParameters(args);
 				retv = sqliteCmd.ExecuteNonQuery();
 			}
-			catch
+			catch (Exception e)
 			{
+				throw (new Exception(e.Message));
+			}
+			finally
+			{
+				sqliteCmd.Dispose();
 			}
 
 			return retv;
@@ -91,8 +96,13 @@ namespace Lending1
 				AddParameters(args);
 				res = sqliteCmd.ExecuteScalar();
 			}
-			catch
+			catch (Exception e)
 			{
+				throw (new Exception(e.Message));
+			}
+			finally
+			{
+				sqliteCmd.Dispose();
 			}
 
 			return res;
@@ -136,8 +146,14 @@ namespace Lending1
 				}
 
 			}
-			catch
+			catch (Exception e)
 			{
+				throw (new Exception(e.Message));
+			}
+			finally
+			{
+				if (sqlRdr != null) sqlRdr.Close();
+				sqliteCmd.Dispose();
 			}
 
 			return t;

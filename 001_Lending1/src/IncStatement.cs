@@ -22,7 +22,7 @@ namespace Lending1
 			{
 				item_id = Convert.ToInt32(datasource.ExecScalar(sql, itemName));
 			}
-			catch { }
+			catch (InvalidCastException) { }
 
 			return item_id;
 		}

@@ -91,11 +91,11 @@ namespace Lending1
            double t=0;
            try
            {
-               // A SUM over no rows gives DBNull, which makes Convert throw. The empty catch turns
-               // that into 0.
+               // A SUM over no rows gives DBNull, which makes Convert throw. The catch turns
+               // that into 0; a database error goes on to the caller.
                t = Convert.ToDouble(datasource.ExecScalar(sql1));
            }
-           catch
+           catch (InvalidCastException)
            {
            }
            return t;
@@ -124,7 +124,7 @@ namespace Lending1
            {
                output = Convert.ToDouble(datasource.ExecScalar(sql1));
            }
-           catch
+           catch (InvalidCastException)
            {
            }
 
@@ -141,7 +141,7 @@ namespace Lending1
            {
                l = Convert.ToDouble(datasource.ExecScalar(sql1));
            }
-           catch
+           catch (InvalidCastException)
            {
            }
            return l;
@@ -355,7 +355,8 @@ namespace Lending1
 
 
         /// <summary>
-        /// Returns 0 when no product matches the group and value or when the query fails.
+        /// Returns 0 when no product matches the group and value. A failed query goes on to the
+        /// caller.
         /// </summary>
         public int ProductId(int grpId, string prodValue)
         {
@@ -366,7 +367,7 @@ namespace Lending1
             {
                 prodId = Convert.ToInt32(datasource.ExecScalar(sql1));
             }
-            catch
+            catch (InvalidCastException)
             {
             }
             return prodId;
@@ -394,9 +395,8 @@ namespace Lending1
                 "WHERE Customer.id = Loan.custId";
             if (addr.Length > 0)
             {
-                // Only address1 matches the text anywhere. The address2 pattern has no trailing %,
-                // so it matches only values ending in addr.
-                sql1 += " AND (Customer.address1 LIKE '%" + SqlEscape(addr) + "%' OR Customer.address2 LIKE '%" + SqlEscape(addr) + "')";
+                // The text may stand anywhere in address1 or address2.
+                sql1 += " AND (Customer.address1 LIKE '%" + SqlEscape(addr) + "%' OR Customer.address2 LIKE '%" + SqlEscape(addr) + "%')";
             }
             sql1 += " ORDER BY Customer.lastname;";
 
@@ -440,9 +440,8 @@ namespace Lending1
                 loanId.ToString() + ";";
             try
             {
-                // The period of a deleted loan is converted to bool, so a deleted loan with period
-                // 0 reads as not deleted.
-                result = Convert.ToBoolean(datasource.ExecScalar( sql1));
+                // Any row found means the loan is deleted, whatever its period.
+                result = datasource.ExecScalar( sql1) != null;
             }
             catch
             {

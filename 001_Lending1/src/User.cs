@@ -19,12 +19,12 @@ namespace Lending1
         }
 
         /// <summary>
-        /// A new account always starts with the same fixed password, passed through the same
+        /// A new account starts with the password its creator gives, passed through the same
         /// EncryptString that Login uses, so the hashes compare equal.
         /// </summary>
-        public int Create(string uname)
+        public int Create(string uname, string pw)
         {
-            string hashedPw = enc.EncryptString( "abcd");
+            string hashedPw = enc.EncryptString(pw);
             string sql1 = "INSERT INTO DbUser(uname, dbpass) VALUES('" + SqlEscape(uname) +
                 "', '" + hashedPw +"');";
 

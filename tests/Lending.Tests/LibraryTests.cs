@@ -31,17 +31,19 @@ namespace Lending.Tests
         {
             User user = new User(ds);
             Assert.Equal(0, user.UserExist("ana"));
-            user.Create("ana");
-            user.Create("ben");
+            user.Create("ana", "ana-first");
+            user.Create("ben", "ben-first");
             int ana = user.UserExist("ana");
             int ben = user.UserExist("ben");
             Assert.True(ana > 0);
 
-            Assert.Single(user.Login(ana, "abcd").Rows);
-            Assert.Empty(user.Login(ana, "abce").Rows);
+            // each account starts with the password given at its creation, and no other
+            Assert.Single(user.Login(ana, "ana-first").Rows);
+            Assert.Empty(user.Login(ana, "ben-first").Rows);
+            Assert.Empty(user.Login(ana, "abcd").Rows);
             Assert.True(user.ChangePassword(ana, "s3cret"));
             Assert.Single(user.Login(ana, "s3cret").Rows);
-            Assert.Empty(user.Login(ana, "abcd").Rows);
+            Assert.Empty(user.Login(ana, "ana-first").Rows);
 
             Assert.True(user.SetPriv(ana, true, false));
             Assert.True(user.SetPriv(ben, false, true));
@@ -54,6 +56,15 @@ namespace Lending.Tests
             Assert.True(user.SetUserInfo(ben, new[] { "Ben", "D", "O'Neil", "1 Bay Rd", "Unit 2", "555", "b@x.example", "note" }));
             Assert.Equal(new[] { "ben", "Ben", "D", "O'Neil", "1 Bay Rd", "Unit 2", "555", "b@x.example", "note" },
                 user.Read(ben).Rows[0].ItemArray.Select(Convert.ToString).Where((v, i) => i != 1 && i != 2).ToArray());
+        }
+
+        [Fact]
+        public void FailedStatements_AreReportedNotAnsweredWithNothing()
+        {
+            ds.CloseDatabase();
+            Assert.ThrowsAny<Exception>(() => new Customer(ds).Create(DateTime.Today, new string[9], 0));
+            Assert.ThrowsAny<Exception>(() => new Customer(ds).Read());
+            Assert.ThrowsAny<Exception>(() => new User(ds).UserExist("ana"));
         }
 
         [Fact]
@@ -92,7 +103,7 @@ namespace Lending.Tests
         [Fact]
         public void LoanReports_ByStatusTotalsPaymentsAndDueDates()
         {
-            new User(ds).Create("clerk");
+            new User(ds).Create("clerk", "clerk-first");
             int clerk = new User(ds).UserExist("clerk");
             int cust = TestDb.NewCustomer(ds, "Cruz", "12 Main St");
             int other = TestDb.NewCustomer(ds, "Diaz", "9 Hill Rd");
