@@ -88,6 +88,17 @@ namespace Lending.Tests
         }
 
         [Fact]
+        public void Loans_AreListedNewestTransactionDateFirst()
+        {
+            int cust = TestDb.NewCustomer(ds, "Reyes");
+            int march = TestDb.NewLoan(ds, cust, 1000, 10, 5, 30, new DateTime(2026, 3, 5));
+            TestDb.NewLoan(ds, cust, 1000, 10, 5, 30, new DateTime(2026, 1, 20));
+            Choose("Reyes");
+            Assert.Equal(march, Convert.ToInt32(Loans[7, 0].Value));
+            Assert.Equal(new DateTime(2026, 3, 5).ToString("dd - MMM  yyyy"), Loans[1, 0].FormattedValue);
+        }
+
+        [Fact]
         public void CustomerList_ClosedWithoutAChoice_LeavesTheScreenEmpty()
         {
             TestDb.NewCustomer(ds, "Reyes");

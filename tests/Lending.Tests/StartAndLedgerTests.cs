@@ -67,10 +67,12 @@ namespace Lending.Tests
         }
 
         [Fact]
-        public void Ledger_LeavesOutPaymentsOutsideTheRange()
+        public void Ledger_LeavesOutPaymentsOutsideTheRangeOrWithNoClient()
         {
             Datasource1 ds = TestDb.Create();
             int item = TestDb.NewLoan(ds, TestDb.NewCustomer(ds, "Cruz"), 1000, 10, 5, 30, new DateTime(2026, 3, 2));
+            // a cash-out on a loan whose customer 99 does not exist, before Cruz's partial
+            TestDb.NewLoan(ds, 99, 500, 5, 5, 30, new DateTime(2026, 3, 20));
             TestDb.Pay(ds, item, new DateTime(2026, 4, 1), 3, 100);
 
             string[][] rows = Ledger(ds, new DateTime(2026, 3, 3), new DateTime(2026, 3, 31));

@@ -77,10 +77,14 @@ namespace Lending2
                 irow = grdLedger.Rows.Count - 1;
                 grdLedger[1, irow].Value = Convert.ToDateTime(tblData.Rows[i][0]).ToShortDateString(); //date
                 grdLedger[3, irow].Value = u.Comma(tblData.Rows[i][1]); //amount
-                // Columns 0 and 1 of this lookup are joined as the client text "first, second".
+                // Columns 0 and 1 of this lookup are joined as the client text "first, second". A
+                // payment whose loan has no client is left out, and the rows after it go on.
                 tblPayment = loan.ReadPayment(Convert.ToInt32(tblData.Rows[i][4]));
                 if (tblPayment.Rows.Count == 0)
-                    return;
+                {
+                    grdLedger.Rows.RemoveAt(irow);
+                    continue;
+                }
                 grdLedger[2, irow].Value = tblPayment.Rows[0][0]?.ToString() + ", " + tblPayment.Rows[0][1]?.ToString();
                 switch (Convert.ToInt32(tblData.Rows[i][2]))
                 {

@@ -159,9 +159,10 @@ namespace ui
                 CustomerData();
                 CustomerLoan();
                 CustomerTotal();
-                // Newest transaction date first. The first row is then selected so the action
-                // buttons have a current row.
-                grdTransaction.Sort(grdTransaction.Columns[1], ListSortDirection.Descending );
+                // Newest transaction date first, compared as dates; Pending rows have no date yet and
+                // stay on top. The first row is then selected so the action buttons have a current
+                // row.
+                grdTransaction.Sort(Comparer<DataGridViewRow>.Create((a, b) => Comparer<object>.Default.Compare(b.Cells[1].Value ?? DateTime.MaxValue, a.Cells[1].Value ?? DateTime.MaxValue)));
                 if (grdTransaction.RowCount == 0) return;
                 grdTransaction.CurrentCell = grdTransaction[0, 0];
             }
@@ -177,7 +178,8 @@ namespace ui
             lblCustomer.Text = Convert.ToString(t.Rows[0][0]) + ", " + Convert.ToString(t.Rows[0][1]);
             picCust.ImageLocation = Convert.ToString(t.Rows[0][9]);
             // dtpDate is used only to format dates: setting Value and reading Text gives the "dd -
-            // MMM  yyyy" form shown in the grids.
+            // MMM  yyyy" form. The loan grid's Trx Date column holds the dates themselves, shown in
+            // the same form, so they sort as dates.
             dtpDate.Value =Convert.ToDateTime(t.Rows[0][3]);
             grdDetail1[1, 0].Value = dtpDate.Text;
             grdDetail1[1, 1].Value = Convert.ToString(t.Rows[0][4]);
@@ -208,7 +210,7 @@ namespace ui
                 if (Convert.ToString(t.Rows[i][4]) != "Pending")
                 {
                     dtpDate.Value = Convert.ToDateTime(t.Rows[i][1]);
-                    grdTransaction[1, CurrRow].Value = dtpDate.Text;
+                    grdTransaction[1, CurrRow].Value = dtpDate.Value;
                     // Due date is the transaction date plus the term in days; for example, 1 Mar
                     // plus 30 gives 31 Mar.
                     dtpDate.Value = Convert.ToDateTime(t.Rows[i][1]).AddDays(Convert.ToInt32(t.Rows[i][2]));
@@ -268,7 +270,7 @@ namespace ui
             if (Convert.ToString(t.Rows[0][2]) != "Pending")
             {
                 dtpDate.Value = Convert.ToDateTime(t.Rows[0][0]);
-                grdTransaction[1, currRow].Value = dtpDate.Text;
+                grdTransaction[1, currRow].Value = dtpDate.Value;
                 dtpDate.Value = Convert.ToDateTime(t.Rows[0][0]).AddDays(Convert.ToInt32(t.Rows[0][1]));
                 grdTransaction[2, currRow].Value = dtpDate.Text;
             }
@@ -835,6 +837,7 @@ namespace ui
             // Column8
             Column8.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             column8Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+            column8Style.Format = "dd - MMM  yyyy";
             Column8.DefaultCellStyle = column8Style;
             Column8.HeaderText = "Trx Date";
             Column8.MinimumWidth = 140;
