@@ -24,7 +24,7 @@ namespace Loan
             {
                 r = Convert.ToInt32(datasource.ExecScalar(sql));
             }
-            catch
+            catch (InvalidCastException)
             {
             }
             return r;
@@ -66,7 +66,7 @@ namespace Loan
             {
                 sum = Convert.ToDouble(datasource.ExecScalar(sql));
             }
-            catch
+            catch (InvalidCastException)
             {
             }
             return sum;
