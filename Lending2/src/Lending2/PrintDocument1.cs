@@ -53,7 +53,7 @@ namespace Lending2
                     pgCount = tblData.Rows.Count / 35;
                     if (tblData.Rows.Count % 35 > 0)
                         pgCount += 1;
-                    for (int i = 0, loopTo = tblData.Rows.Count - 1; i <= loopTo; i++)
+                    for (int i = 0; i < tblData.Rows.Count; i++)
                         amountPaid += Convert.ToDouble(tblData.Rows[i][1]);
                 }
                 else
@@ -78,7 +78,7 @@ namespace Lending2
             // document be printed or previewed again from page 1.
             if (pgNum > pgCount)
                 pgNum = 1;
-            if ((pgNum < pgCount))
+            if (pgNum < pgCount)
             {
                 e.HasMorePages = true;
             }
@@ -88,7 +88,7 @@ namespace Lending2
             // pgNum - 1.
             pgNum += 1;
             if (isLandscape)
-                Draw4(e.Graphics);
+                DrawLandscapeReport(e.Graphics);
             else
             {
                 // A non-landscape data array of any other length draws nothing on the page.
@@ -96,25 +96,25 @@ namespace Lending2
                 {
                     case 12:
                         {
-                            Draw1(e.Graphics);
+                            DrawStatement(e.Graphics);
                             break;
                         }
 
                     case 3:
                         {
-                            Draw2(e.Graphics);
+                            DrawEmployees(e.Graphics);
                             break;
                         }
 
                     case 4:
                         {
-                            Draw3(e.Graphics);
+                            DrawTransactions(e.Graphics);
                             break;
                         }
 
                     case 18:
                         {
-                            Draw5(e.Graphics);
+                            DrawTicket(e.Graphics);
                             break;
                         }
                 }
@@ -126,7 +126,7 @@ namespace Lending2
         /// data[11] the customer lines, data[0] to data[5] the loan fields. Table rows hold a
         /// payment date and an amount.
         /// </summary>
-        private void Draw1(Graphics g)
+        private void DrawStatement(Graphics g)
         {
             int y;
             Brush bb = Brushes.Black;
@@ -239,9 +239,9 @@ namespace Lending2
             }
 
             g.DrawString("Printed On: " + DateTime.Now.ToString(), new Font("Verdana", 8), Brushes.LightGray, 20, 1040f);
-            var r999 = new Rectangle(240, 1040, 370, 20);
+            var pageRect = new Rectangle(240, 1040, 370, 20);
             sf.Alignment = StringAlignment.Center;
-            g.DrawString("Page " + Convert.ToString(pgNum - 1) + " of " + Convert.ToString(pgCount), new Font("Verdana", 8), Brushes.Blue, r999, sf);
+            g.DrawString("Page " + Convert.ToString(pgNum - 1) + " of " + Convert.ToString(pgCount), new Font("Verdana", 8), Brushes.Blue, pageRect, sf);
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace Lending2
         /// loan, data[13] to data[15] the customer's name and address lines, data[16] the item id
         /// and data[17] the preparer. The table is not read.
         /// </summary>
-        private void Draw5(Graphics g)
+        private void DrawTicket(Graphics g)
         {
             Brush bb = Brushes.Black;
             var sf = new StringFormat();
@@ -283,16 +283,16 @@ namespace Lending2
             g.DrawString("Item Id: " + data[16], f, bb, new Rectangle(70, y + 80, 405, 20), sf);
             g.DrawString(data[17], f, bb, new Rectangle(475, y + 80, 300, 20), sf);
             g.DrawString("Printed On: " + DateTime.Now.ToString(), new Font("Verdana", 8), Brushes.LightGray, 20, 1040f);
-            var r999 = new Rectangle(240, 1040, 370, 20);
+            var pageRect = new Rectangle(240, 1040, 370, 20);
             sf.Alignment = StringAlignment.Center;
-            g.DrawString("Page " + Convert.ToString(pgNum - 1) + " of " + Convert.ToString(pgCount), new Font("Verdana", 8), Brushes.Blue, r999, sf);
+            g.DrawString("Page " + Convert.ToString(pgNum - 1) + " of " + Convert.ToString(pgCount), new Font("Verdana", 8), Brushes.Blue, pageRect, sf);
         }
 
         /// <summary>
         /// Draws the employee listing. Row 0 of the table is its header and is repeated at the top
         /// of each page. Data rows are read at i + 1, which skips that header.
         /// </summary>
-        private void Draw2(Graphics g)
+        private void DrawEmployees(Graphics g)
         {
             Brush bb = Brushes.Black;
             var p = new Pen(bb);
@@ -365,16 +365,16 @@ namespace Lending2
             }
 
             g.DrawString("Printed On: " + DateTime.Now.ToString(), new Font("Verdana", 8), Brushes.LightGray, 20, 1040f);
-            var r999 = new Rectangle(240, 1040, 370, 20);
+            var pageRect = new Rectangle(240, 1040, 370, 20);
             sf.Alignment = StringAlignment.Center;
-            g.DrawString("Page " + Convert.ToString(pgNum - 1) + " of " + Convert.ToString(pgCount), new Font("Verdana", 8), Brushes.Blue, r999, sf);
+            g.DrawString("Page " + Convert.ToString(pgNum - 1) + " of " + Convert.ToString(pgCount), new Font("Verdana", 8), Brushes.Blue, pageRect, sf);
         }
 
         /// <summary>
         /// Draws the transaction listing with either 3 or 5 columns, taken from the table's column
         /// count. Any other count leaves rectangles unset or out of range. Row 0 is the header.
         /// </summary>
-        private void Draw3(Graphics g)
+        private void DrawTransactions(Graphics g)
         {
             Brush bb = Brushes.Black;
             var p = new Pen(bb);
@@ -451,7 +451,7 @@ namespace Lending2
                 }
 
                 sf.Alignment = StringAlignment.Center;
-                for (int k = 0, loopTo1 = n - 1; k <= loopTo1; k++)
+                for (int k = 0; k < n; k++)
                 {
                     g.DrawRectangle(p, r2[k]);
                     // The last assignment wins. In the 3-column layout column 0 is left-aligned
@@ -479,16 +479,16 @@ namespace Lending2
             }
 
             g.DrawString("Printed On: " + DateTime.Now.ToString(), new Font("Verdana", 8), Brushes.LightGray, 20, 1040f);
-            var r999 = new Rectangle(240, 1040, 370, 20);
+            var pageRect = new Rectangle(240, 1040, 370, 20);
             sf.Alignment = StringAlignment.Center;
-            g.DrawString("Page " + Convert.ToString(pgNum - 1) + " of " + Convert.ToString(pgCount), new Font("Verdana", 8), Brushes.Blue, r999, sf);
+            g.DrawString("Page " + Convert.ToString(pgNum - 1) + " of " + Convert.ToString(pgCount), new Font("Verdana", 8), Brushes.Blue, pageRect, sf);
         }
 
         /// <summary>
         /// Draws the nine-column landscape report, 35 rows to a page under header row 0. data[2]
         /// and data[3] are printed as two italic notes after the last row on each page.
         /// </summary>
-        private void Draw4(Graphics g) // 9 columns (landsscape)
+        private void DrawLandscapeReport(Graphics g) // 9 columns (landsscape)
         {
             Brush bb = Brushes.Black;
             var sf = new StringFormat();
@@ -573,9 +573,9 @@ namespace Lending2
             // The footer sits at y 810 here, rather than the 1040 used in portrait, so that it
             // fits the shorter landscape page.
             g.DrawString("Printed On: " + DateTime.Now.ToString(), new Font("Verdana", 8), Brushes.LightGray, 20, 810f);
-            var r999 = new Rectangle(370, 810, 370, 20);
+            var pageRect = new Rectangle(370, 810, 370, 20);
             sf.Alignment = StringAlignment.Center;
-            g.DrawString("Page " + Convert.ToString(pgNum - 1) + " of " + Convert.ToString(pgCount), new Font("Verdana", 8), Brushes.Blue, r999, sf);
+            g.DrawString("Page " + Convert.ToString(pgNum - 1) + " of " + Convert.ToString(pgCount), new Font("Verdana", 8), Brushes.Blue, pageRect, sf);
         }
     }
 }
