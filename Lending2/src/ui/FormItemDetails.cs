@@ -56,14 +56,14 @@ namespace ui {
             base.Dispose(disposing);
         }
 
-        private void FormTrxDetails_Load(object sender, EventArgs e) {
+        private void FormItemDetails_Load(object sender, EventArgs e) {
             this.item = new Lending1.Item(this.datasource);
             DataTable table = this.item.ReadItemDetails(this.itemId);
             // When no item row is found, every box keeps its "0.00" designer text and the payment
             // grid stays empty.
             if (table.Rows.Count > 0) {
-                int num = Convert.ToInt32(table.Rows[0][0]);
-                this.Text = this.Text + "58" + num.ToString();
+                int loanId = Convert.ToInt32(table.Rows[0][0]);
+                this.Text = this.Text + "58" + loanId.ToString();
                 this.txtCollateral.Text = "itm - 0" + this.itemId + " : " + Convert.ToString(table.Rows[0][1]);
                 this.txtLoanDate.Text = Convert.ToDateTime(table.Rows[0][3]).ToShortDateString();
                 // The due date is the loan date plus the day count in column 4. For example, a
@@ -78,7 +78,7 @@ namespace ui {
                 }
                 else
                 {
-                    double num2 = 0.0;
+                    double amount = 0.0;
                     for (int i = 0; i < table.Rows.Count; i++)
                     {
                         // The grid starts empty, so row i of the table fills grid row i.
@@ -88,13 +88,13 @@ namespace ui {
                         this.dtp.Value = Convert.ToDateTime(table.Rows[i][0]);
                         this.grdTransaction[0, i].Value = this.dtp.Value.ToLongDateString();
                         this.grdTransaction[1, i].Value = this.u.Comma(Convert.ToString(table.Rows[i][1]));
-                        num2 += Convert.ToDouble(table.Rows[i][1]);
+                        amount += Convert.ToDouble(table.Rows[i][1]);
                     }
-                    this.txtPayment.Text = this.u.Comma(Convert.ToString(num2.ToString()));
+                    this.txtPayment.Text = this.u.Comma(amount.ToString());
                     // The begin balance is parsed back from its display text, so Uncomma must undo
                     // Comma. For example, 5,000 minus payments of 1,500 leaves 3,500.
-                    num2 = Convert.ToDouble(this.u.Uncomma(this.txtDues.Text)) - num2;
-                    this.txtDue.Text = this.u.Comma(num2.ToString());
+                    amount = Convert.ToDouble(this.u.Uncomma(this.txtDues.Text)) - amount;
+                    this.txtDue.Text = this.u.Comma(amount.ToString());
                 }
             }
         }
@@ -135,7 +135,7 @@ namespace ui {
             this.groupBox5.SuspendLayout();
             this.groupBox9.SuspendLayout();
             this.groupBox10.SuspendLayout();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.txtLoanDate.BackColor = Color.White;
             this.txtLoanDate.BorderStyle = BorderStyle.None;
             this.txtLoanDate.Cursor = Cursors.Default;
@@ -150,14 +150,14 @@ namespace ui {
             this.txtLoanDate.TextAlign = HorizontalAlignment.Center;
             this.label5.AutoSize = true;
             this.label5.ForeColor = Color.SteelBlue;
-            this.label5.Location = new Point(0xdc, 0x41);
+            this.label5.Location = new Point(220, 65);
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(60, 14);
             this.label5.TabIndex = 84;
             this.label5.Text = "Trx Date";
             this.label4.AutoSize = true;
             this.label4.ForeColor = Color.SteelBlue;
-            this.label4.Location = new Point(7, 0x1a);
+            this.label4.Location = new Point(7, 26);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(67, 14);
             this.label4.TabIndex = 81;
@@ -176,9 +176,9 @@ namespace ui {
             this.txtDues.TextAlign = HorizontalAlignment.Center;
             this.label2.AutoSize = true;
             this.label2.ForeColor = Color.SteelBlue;
-            this.label2.Location = new Point(7, 0x41);
+            this.label2.Location = new Point(7, 65);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(0x41, 14);
+            this.label2.Size = new System.Drawing.Size(65, 14);
             this.label2.TabIndex = 79;
             this.label2.Text = "Begin Bal";
             this.txtDueDate.BackColor = Color.White;
@@ -198,18 +198,18 @@ namespace ui {
             this.txtCollateral.Cursor = Cursors.Default;
             this.txtCollateral.Font = new System.Drawing.Font("Tahoma", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.txtCollateral.ForeColor = Color.SteelBlue;
-            this.txtCollateral.Location = new Point(0x10, 10);
+            this.txtCollateral.Location = new Point(16, 10);
             this.txtCollateral.Name = "txtCollateral";
             this.txtCollateral.ReadOnly = true;
-            this.txtCollateral.Size = new System.Drawing.Size(0x13d, 15);
+            this.txtCollateral.Size = new System.Drawing.Size(317, 15);
             this.txtCollateral.TabIndex = 70;
             this.txtCollateral.TabStop = false;
             this.txtCollateral.Text = "0.00";
             this.label3.AutoSize = true;
             this.label3.ForeColor = Color.SteelBlue;
-            this.label3.Location = new Point(0xd7, 0x68);
+            this.label3.Location = new Point(215, 104);
             this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(0x42, 14);
+            this.label3.Size = new System.Drawing.Size(66, 14);
             this.label3.TabIndex = 76;
             this.label3.Text = "Due Date";
             this.grdTransaction.AllowUserToAddRows = false;
@@ -220,7 +220,7 @@ namespace ui {
             this.grdTransaction.BorderStyle = BorderStyle.None;
             this.grdTransaction.CellBorderStyle = DataGridViewCellBorderStyle.SingleHorizontal;
             this.grdTransaction.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
-            DataGridViewCellStyle style = new DataGridViewCellStyle {
+            DataGridViewCellStyle headerStyle = new DataGridViewCellStyle {
                 Alignment = DataGridViewContentAlignment.MiddleCenter,
                 BackColor = Color.White,
                 Font = new System.Drawing.Font("Verdana", 9f, FontStyle.Regular, GraphicsUnit.Point, 0),
@@ -229,11 +229,11 @@ namespace ui {
                 SelectionForeColor = Color.Black,
                 WrapMode = DataGridViewTriState.True
             };
-            this.grdTransaction.ColumnHeadersDefaultCellStyle = style;
+            this.grdTransaction.ColumnHeadersDefaultCellStyle = headerStyle;
             this.grdTransaction.ColumnHeadersHeight = 30;
             this.grdTransaction.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.grdTransaction.Columns.AddRange(new DataGridViewColumn[] { this.Column8, this.Column1 });
-            DataGridViewCellStyle style2 = new DataGridViewCellStyle {
+            DataGridViewCellStyle defaultStyle = new DataGridViewCellStyle {
                 Alignment = DataGridViewContentAlignment.MiddleLeft,
                 BackColor = Color.White,
                 Font = new System.Drawing.Font("Verdana", 9f, FontStyle.Regular, GraphicsUnit.Point, 0),
@@ -242,28 +242,28 @@ namespace ui {
                 SelectionForeColor = Color.SteelBlue,
                 WrapMode = DataGridViewTriState.False
             };
-            this.grdTransaction.DefaultCellStyle = style2;
+            this.grdTransaction.DefaultCellStyle = defaultStyle;
             this.grdTransaction.GridColor = Color.Silver;
-            this.grdTransaction.Location = new Point(6, 0x83);
+            this.grdTransaction.Location = new Point(6, 131);
             this.grdTransaction.MultiSelect = false;
             this.grdTransaction.Name = "grdTransaction";
             this.grdTransaction.ReadOnly = true;
             this.grdTransaction.RowHeadersVisible = false;
             this.grdTransaction.ScrollBars = ScrollBars.Vertical;
             this.grdTransaction.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            this.grdTransaction.Size = new System.Drawing.Size(0x19d, 346);
+            this.grdTransaction.Size = new System.Drawing.Size(413, 346);
             this.grdTransaction.StandardTab = true;
-            this.grdTransaction.TabIndex = 0x56;
+            this.grdTransaction.TabIndex = 86;
             this.Column8.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             this.Column8.HeaderText = "Payment Date";
             this.Column8.Name = "Column8";
             this.Column8.ReadOnly = true;
             this.Column8.Resizable = DataGridViewTriState.False;
             this.Column8.SortMode = DataGridViewColumnSortMode.NotSortable;
-            DataGridViewCellStyle style3 = new DataGridViewCellStyle {
+            DataGridViewCellStyle amountStyle = new DataGridViewCellStyle {
                 Alignment = DataGridViewContentAlignment.MiddleRight
             };
-            this.Column1.DefaultCellStyle = style3;
+            this.Column1.DefaultCellStyle = amountStyle;
             this.Column1.HeaderText = "Amount";
             this.Column1.MinimumWidth = 140;
             this.Column1.Name = "Column1";
@@ -279,23 +279,23 @@ namespace ui {
             this.txtDue.Name = "txtDue";
             this.txtDue.ReadOnly = true;
             this.txtDue.Size = new System.Drawing.Size(115, 15);
-            this.txtDue.TabIndex = 0x59;
+            this.txtDue.TabIndex = 89;
             this.txtDue.TabStop = false;
             this.txtDue.Text = "0.00";
             this.txtDue.TextAlign = HorizontalAlignment.Center;
             this.label1.AutoSize = true;
             this.label1.ForeColor = Color.SteelBlue;
-            this.label1.Location = new Point(7, 0x68);
+            this.label1.Location = new Point(7, 104);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(0x36, 14);
+            this.label1.Size = new System.Drawing.Size(54, 14);
             this.label1.TabIndex = 90;
             this.label1.Text = "End Bal";
             this.label10.AutoSize = true;
             this.label10.ForeColor = Color.SteelBlue;
-            this.label10.Location = new Point(0xb7, 0x1ed);
+            this.label10.Location = new Point(183, 493);
             this.label10.Name = "label10";
-            this.label10.Size = new System.Drawing.Size(0x61, 14);
-            this.label10.TabIndex = 0x58;
+            this.label10.Size = new System.Drawing.Size(97, 14);
+            this.label10.TabIndex = 88;
             this.label10.Text = "Total Payment";
             this.txtPayment.BackColor = Color.White;
             this.txtPayment.BorderStyle = BorderStyle.None;
@@ -306,92 +306,92 @@ namespace ui {
             this.txtPayment.Name = "txtPayment";
             this.txtPayment.ReadOnly = true;
             this.txtPayment.Size = new System.Drawing.Size(115, 15);
-            this.txtPayment.TabIndex = 0x57;
+            this.txtPayment.TabIndex = 87;
             this.txtPayment.TabStop = false;
             this.txtPayment.Text = "0.00";
             this.txtPayment.TextAlign = HorizontalAlignment.Center;
             this.dtp.CustomFormat = "dd - MMMM  yyyy";
             this.dtp.Format = DateTimePickerFormat.Custom;
-            this.dtp.Location = new Point(0x1a, 0xa6);
+            this.dtp.Location = new Point(26, 166);
             this.dtp.Name = "dtp";
-            this.dtp.Size = new System.Drawing.Size(0x10a, 0x16);
-            this.dtp.TabIndex = 0x5b;
+            this.dtp.Size = new System.Drawing.Size(266, 22);
+            this.dtp.TabIndex = 91;
             this.groupBox2.Controls.Add(this.txtCollateral);
             this.groupBox2.Location = new Point(80, 15);
             this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(0x153, 0x20);
-            this.groupBox2.TabIndex = 0x5d;
+            this.groupBox2.Size = new System.Drawing.Size(339, 32);
+            this.groupBox2.TabIndex = 93;
             this.groupBox2.TabStop = false;
             this.groupBox3.Controls.Add(this.txtLoanDate);
-            this.groupBox3.Location = new Point(0x120, 0x36);
+            this.groupBox3.Location = new Point(288, 54);
             this.groupBox3.Name = "groupBox3";
-            this.groupBox3.Size = new System.Drawing.Size(0x83, 0x20);
-            this.groupBox3.TabIndex = 0x5e;
+            this.groupBox3.Size = new System.Drawing.Size(131, 32);
+            this.groupBox3.TabIndex = 94;
             this.groupBox3.TabStop = false;
             this.groupBox4.Controls.Add(this.txtDueDate);
-            this.groupBox4.Location = new Point(0x120, 0x5d);
+            this.groupBox4.Location = new Point(288, 93);
             this.groupBox4.Name = "groupBox4";
-            this.groupBox4.Size = new System.Drawing.Size(0x83, 0x20);
-            this.groupBox4.TabIndex = 0x5f;
+            this.groupBox4.Size = new System.Drawing.Size(131, 32);
+            this.groupBox4.TabIndex = 95;
             this.groupBox4.TabStop = false;
             this.groupBox5.Controls.Add(this.txtDues);
-            this.groupBox5.Location = new Point(0x4f, 0x36);
+            this.groupBox5.Location = new Point(79, 54);
             this.groupBox5.Name = "groupBox5";
-            this.groupBox5.Size = new System.Drawing.Size(0x83, 0x20);
-            this.groupBox5.TabIndex = 0x60;
+            this.groupBox5.Size = new System.Drawing.Size(131, 32);
+            this.groupBox5.TabIndex = 96;
             this.groupBox5.TabStop = false;
             this.groupBox9.Controls.Add(this.txtPayment);
-            this.groupBox9.Location = new Point(0x120, 483);
+            this.groupBox9.Location = new Point(288, 483);
             this.groupBox9.Name = "groupBox9";
-            this.groupBox9.Size = new System.Drawing.Size(0x83, 0x20);
-            this.groupBox9.TabIndex = 0x64;
+            this.groupBox9.Size = new System.Drawing.Size(131, 32);
+            this.groupBox9.TabIndex = 100;
             this.groupBox9.TabStop = false;
             this.groupBox10.Controls.Add(this.txtDue);
-            this.groupBox10.Location = new Point(0x4f, 0x5d);
+            this.groupBox10.Location = new Point(79, 93);
             this.groupBox10.Name = "groupBox10";
-            this.groupBox10.Size = new System.Drawing.Size(0x83, 0x20);
-            this.groupBox10.TabIndex = 0x65;
+            this.groupBox10.Size = new System.Drawing.Size(131, 32);
+            this.groupBox10.TabIndex = 101;
             this.groupBox10.TabStop = false;
             this.btnPrint.BackColor = Color.SteelBlue;
             this.btnPrint.ForeColor = Color.White;
-            this.btnPrint.Location = new Point(0x151, 0x209);
+            this.btnPrint.Location = new Point(337, 521);
             this.btnPrint.Name = "btnPrint";
-            this.btnPrint.Size = new System.Drawing.Size(0x52, 0x19);
-            this.btnPrint.TabIndex = 0x66;
+            this.btnPrint.Size = new System.Drawing.Size(82, 25);
+            this.btnPrint.TabIndex = 102;
             this.btnPrint.Text = "Print";
             this.btnPrint.UseVisualStyleBackColor = false;
             this.btnPrint.Visible = false;
             this.btnPrint.Click += new EventHandler(this.btnPrint_Click);
-            base.AutoScaleDimensions = new SizeF(8f, 14f);
-            base.AutoScaleMode = AutoScaleMode.Font;
+            this.AutoScaleDimensions = new SizeF(8f, 14f);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
-            base.ClientSize = new System.Drawing.Size(0x1a8, 0x236);
-            base.Controls.Add(this.grdTransaction);
-            base.Controls.Add(this.btnPrint);
-            base.Controls.Add(this.groupBox10);
-            base.Controls.Add(this.groupBox9);
-            base.Controls.Add(this.groupBox5);
-            base.Controls.Add(this.groupBox4);
-            base.Controls.Add(this.groupBox3);
-            base.Controls.Add(this.groupBox2);
-            base.Controls.Add(this.label1);
-            base.Controls.Add(this.label10);
-            base.Controls.Add(this.label5);
-            base.Controls.Add(this.label4);
-            base.Controls.Add(this.label2);
-            base.Controls.Add(this.label3);
-            base.Controls.Add(this.dtp);
+            this.ClientSize = new System.Drawing.Size(424, 566);
+            this.Controls.Add(this.grdTransaction);
+            this.Controls.Add(this.btnPrint);
+            this.Controls.Add(this.groupBox10);
+            this.Controls.Add(this.groupBox9);
+            this.Controls.Add(this.groupBox5);
+            this.Controls.Add(this.groupBox4);
+            this.Controls.Add(this.groupBox3);
+            this.Controls.Add(this.groupBox2);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.label10);
+            this.Controls.Add(this.label5);
+            this.Controls.Add(this.label4);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.label3);
+            this.Controls.Add(this.dtp);
             this.Font = new System.Drawing.Font("Verdana", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            base.FormBorderStyle = FormBorderStyle.FixedSingle;
-            base.MaximizeBox = false;
-            base.MinimizeBox = false;
-            base.Name = "FormItemDetails";
-            base.ShowIcon = false;
-            base.ShowInTaskbar = false;
-            base.SizeGripStyle = SizeGripStyle.Hide;
-            base.StartPosition = FormStartPosition.CenterParent;
+            this.FormBorderStyle = FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "FormItemDetails";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.SizeGripStyle = SizeGripStyle.Hide;
+            this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Ticket Number: ";
-            base.Load += new EventHandler(this.FormTrxDetails_Load);
+            this.Load += new EventHandler(this.FormItemDetails_Load);
             ((System.ComponentModel.ISupportInitialize)this.grdTransaction).EndInit();
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();
@@ -405,8 +405,8 @@ namespace ui {
             this.groupBox9.PerformLayout();
             this.groupBox10.ResumeLayout(false);
             this.groupBox10.PerformLayout();
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }
