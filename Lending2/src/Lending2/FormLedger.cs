@@ -47,8 +47,7 @@ namespace Lending2
         {
             Company company = new Company(ds);
             // The company table must hold at least one row, and its first column is the name.
-            string name = System.Convert.ToString(company.GetCompany().Rows[0][0]);
-            company = null;
+            string name = Convert.ToString(company.GetCompany().Rows[0][0]);
             lblCompany.Text = name;
             // Strips the leading weekday and comma from the long date. This only matches when the
             // culture's day names are the English DayOfWeek names.
@@ -115,14 +114,14 @@ namespace Lending2
                     // Columns 9, 8 and 7 go in as iid, pid and totalDue; totalDue keeps its cents.
                     // For example, totalDue 5000.50 with loan.ComputeBalance returning 1200 shows
                     // 3,800.50.
-                    otherTrans = this.ComputeBalance(Convert.ToInt32((tblData.Rows[i][9])), Convert.ToInt32(tblData.Rows[i][8]), Convert.ToDouble(tblData.Rows[i][7]));
-                    grdLedger[3, irow].Value = u.Comma(System.Convert.ToString(this.loan.GetScInterest(Convert.ToInt32(tblData.Rows[i][9]))));
+                    otherTrans = this.ComputeBalance(Convert.ToInt32(tblData.Rows[i][9]), Convert.ToInt32(tblData.Rows[i][8]), Convert.ToDouble(tblData.Rows[i][7]));
+                    grdLedger[3, irow].Value = u.Comma(this.loan.GetScInterest(Convert.ToInt32(tblData.Rows[i][9])));
                     grdLedger[4, irow].Value = u.Comma(otherTrans);
 
                 }
                 else
                 {
-                    otherTrans = this.ComputeBalance(Convert.ToInt32((tblData.Rows[i][9])), Convert.ToInt32(tblData.Rows[i][8]), Convert.ToDouble(tblData.Rows[i][7]));
+                    otherTrans = this.ComputeBalance(Convert.ToInt32(tblData.Rows[i][9]), Convert.ToInt32(tblData.Rows[i][8]), Convert.ToDouble(tblData.Rows[i][7]));
                     grdLedger[4, irow].Value = u.Comma(otherTrans);
                 }
 

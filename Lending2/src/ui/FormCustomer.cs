@@ -93,7 +93,7 @@ namespace ui
         /// order the dialog produced them. p must hold at least ten entries, and p[7] must parse as
         /// an integer.
         /// </summary>
-        private void LoanData(string[] p, bool p_2)
+        private void LoanData(string[] p, bool isLoan)
         {
             item = new Item(datasource);
             DataTable t = new DataTable();t.Columns.Add();
@@ -396,7 +396,7 @@ namespace ui
             pdata[15] = Convert.ToString(t.Rows[0][6]);
             pdata[16] = s;
             Lending1.Loan ln = new Lending1.Loan(datasource);
-            pdata[17] = "Prepared By: " + ln.PreparedBy(LoanId);ln = null;
+            pdata[17] = "Prepared By: " + ln.PreparedBy(LoanId);
             return pdata;
         }
 
@@ -415,7 +415,6 @@ namespace ui
             // RowDetails resets the amounts first, then RefreshCashOut sets the status and dates.
             // The totals are recomputed last, from the updated row.
             RowDetails(t, currRow);
-            t = null;
             RefreshCashOut(currRow);
             CustomerTotal();
         }
@@ -451,7 +450,6 @@ namespace ui
                 // Order matters here. RowDetails zeroes Payment, RefreshPayment then recomputes
                 // payments, Due and status, and CustomerTotal reads the refreshed row.
                 RowDetails(t, currRow);
-                t = null;
                 RefreshPayment(currRow);
                 CustomerTotal();
             }
@@ -471,7 +469,6 @@ namespace ui
             { FormExtend f = new FormExtend();
                 f.ShowDialog();
                 int days = f.days;
-                f = null;
                 // Zero days means the extension dialog was closed without a choice, so no payment
                 // is made.
                 if (days == 0) return;
