@@ -47,7 +47,7 @@ namespace Lending1
                "') AND DateValue('" + until.AddDays(1).ToString() + "') AND (";
            for (int i = 0; i < output.Rows.Count; i++)
            {
-               sql1 += "Loan.custId=" + (Convert.ToInt32(output.Rows[i][0])).ToString();
+               sql1 += "Loan.custId=" + Convert.ToInt32(output.Rows[i][0]).ToString();
                sql1 += " OR ";
            }
            // TrimEnd strips trailing 'O', 'R' and space characters, not the literal " OR ". That
@@ -66,8 +66,7 @@ namespace Lending1
                "WHERE Loan.custId =" + cid.ToString() + " AND Item.status = 'Active' "+
                "AND Loan.id = Item.loanId";
 
-           DataTable output = datasource.GetData(sql1);
-           return output;
+           return datasource.GetData(sql1);
 
        }
 
@@ -302,9 +301,7 @@ namespace Lending1
             DataTable dt = datasource.GetData( sql1);
             if (dt.Rows.Count == 0) return 0;
 
-            double total = Convert.ToDouble(dt.Rows[0][0]) + Convert.ToDouble(dt.Rows[0][1]);
-
-            return total;
+            return Convert.ToDouble(dt.Rows[0][0]) + Convert.ToDouble(dt.Rows[0][1]);
         }//End GetScInterest
 
         public DataTable LoadUserAssignment(int uid)

@@ -28,7 +28,7 @@ namespace Lending1
            s = UiString(s);
            string result = string.Empty;
            char[] arry = s.ToCharArray();
-           bool isTrue = false;
+           bool afterControl = false;
 
            // Each run of control characters, such as CR followed by LF, collapses into one "; ".
            // For example, "a\r\nb" becomes "a; b".
@@ -36,12 +36,12 @@ namespace Lending1
            {
                if (Char.IsControl(arry[i]))
                {
-                   if (!isTrue) result += "; ";
-                    isTrue = true;
+                   if (!afterControl) result += "; ";
+                    afterControl = true;
                    continue;
                }
                result += arry[i].ToString();
-               isTrue = false;
+               afterControl = false;
            }//end for
  
             return result;
