@@ -404,9 +404,9 @@ namespace ui
         {
             if (grdTransaction.RowCount == 0) return;
             int currRow = grdTransaction.CurrentRow.Index;
-            string ss = grdTransaction[6, currRow].Value.ToString();
+            string status = grdTransaction[6, currRow].Value.ToString();
             // Cash-out applies only to Pending items. Every other status is left unchanged.
-            if (ss != "Pending")return;
+            if (status != "Pending")return;
             FormPaymentCashOut f = new FormPaymentCashOut(datasource,uid);
             f.itemId = Convert.ToInt32(grdTransaction[7, currRow].Value);
             f.ShowDialog();
@@ -433,8 +433,8 @@ namespace ui
         {
             if (grdTransaction.RowCount == 0) return;
             int currRow = grdTransaction.CurrentRow.Index;
-            string ss = grdTransaction[6, currRow].Value.ToString();
-            if (ss == "Active" | ss == "Extended")
+            string status = grdTransaction[6, currRow].Value.ToString();
+            if (status == "Active" | status == "Extended")
             {
                 FormPayment1 f = new FormPayment1(datasource,uid);
                 f.itemId = Convert.ToInt32(grdTransaction[7, currRow].Value);
@@ -463,9 +463,9 @@ namespace ui
         private void btnExtend_Click(object sender, EventArgs e)
         {
             if (grdTransaction.RowCount == 0) return;
-            string ss = grdTransaction[6, grdTransaction.CurrentRow.Index].Value.ToString();
+            string status = grdTransaction[6, grdTransaction.CurrentRow.Index].Value.ToString();
 
-            if (ss == "Active" | ss == "Extended")
+            if (status == "Active" | status == "Extended")
             { FormExtend f = new FormExtend();
                 f.ShowDialog();
                 int days = f.days;
